@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using NavMeshPlus.Components;
+using UnityEngine;
+using UnityEngine.AI;
+
+namespace NavMeshPlus.Extensions
+{
+    /// <summary>Adds to the bakes of the NavMeshSurface on its GameObject while enabled.</summary>
+    public abstract class NavMeshExtension : MonoBehaviour
+    {
+        public int Order { get; protected set; }
+
+        public virtual void CollectSources(NavMeshSurface surface, List<NavMeshBuildSource> sources, NavMeshBuilderState navNeshState) { }
+
+        public virtual void CalculateWorldBounds(NavMeshSurface surface, List<NavMeshBuildSource> sources, NavMeshBuilderState navNeshState) { }
+
+        protected virtual void OnEnable() => GetComponent<NavMeshSurface>().NavMeshExtensions.Add(this, Order);
+
+        protected virtual void OnDisable() => GetComponent<NavMeshSurface>().NavMeshExtensions.Remove(this);
+    }
+}
