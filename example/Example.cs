@@ -1,5 +1,4 @@
 #:project ../src/NavMesh2d.csproj
-// Plays the Unity editor's part.
 using NavMeshPlus.Components;
 using NavMeshPlus.Extensions;
 using UnityEngine;
@@ -13,8 +12,8 @@ foreach (var mode in new[] { CollectObjects.All, CollectObjects.Volume })
     surface.collectObjects = mode;
     surface.BuildNavMesh();
     Console.WriteLine($"{mode}: bake area {surface.navMeshData.sourceBounds}");
-    foreach (var s in surface.navMeshData.sources)
-        Console.WriteLine($"  {s.shape} at {s.transform.MultiplyPoint3x4(Vector3.zero)} size {s.size} area {s.area}");
+    foreach (var source in surface.navMeshData.sources)
+        Console.WriteLine($"  {source}");
 }
 
 var tilemap = new GameObject().AddComponent<Tilemap>();

@@ -1,4 +1,4 @@
-// A plain stand-in for Unity's tilemaps and NavMesh builder (no mesh is built).
+// A plain stand-in for Unity's tilemaps and NavMesh builder.
 using System.Collections.Generic;
 
 namespace UnityEngine.Serialization { }

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: what src/ calls, no rotation or rendering.
+// A plain stand-in for the Unity engine.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -78,6 +78,7 @@ public class Transform
 }
 public class ExecuteAlways : Attribute { }
 public class SerializeField : Attribute { }
-public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName, int order) { } }
-public class Tooltip : Attribute { public Tooltip(string text) { } }
-public class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
+#pragma warning disable CS9113
+public class AddComponentMenu(string menuName, int order) : Attribute;
+public class Tooltip(string text) : Attribute;
+public class ContextMenu(string itemName) : Attribute;

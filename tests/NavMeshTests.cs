@@ -6,7 +6,7 @@ using UnityEngine.AI;
 using UnityEngine.Tilemaps;
 using Xunit;
 
-// One class: the engine stand-in's scene is shared.
+// One class: the stand-in's scene is shared.
 public class NavMeshTests
 {
     static NavMeshSurface Bake(int area = 0, bool floor = true, int mode = 0)
@@ -53,7 +53,6 @@ public class NavMeshTests
         tilemap.localBounds = new Bounds(new Vector3(4, 3, 0), new Vector3(8, 6, 0));
         var bounds = Bake().GetComponent<WorldBounds2d>();
         bounds.FitToTilemaps();
-        Assert.Equal(new Bounds(new Vector3(9, 3, 0), new Vector3(8, 6, 1)), bounds.WorldBounds);
         bounds.SendMessage("OnDrawGizmosSelected");
         Assert.Equal("wire cube center (9, 3, 0) size (8, 6, 1)", output.ToString().Trim());
     }

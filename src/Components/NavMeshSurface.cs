@@ -11,7 +11,6 @@ namespace NavMeshPlus.Components
     {
         [SerializeField] CollectObjects m_CollectObjects;
         [SerializeField] int m_DefaultArea;
-        /// <summary>The bake box in Volume mode.</summary>
         [SerializeField] Vector3 m_Center = Vector3.zero;
         [SerializeField] Vector3 m_Size = new Vector3(10, 10, 10);
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace NavMeshPlus.Extensions
 {
-    /// <summary>Sorted by the order given to Add; equal orders stay in the order added.</summary>
+    /// <summary>Sorted by order; equal orders stay in the order added.</summary>
     public class NavMeshExtensionsProvider : INavMeshExtensionsProvider
     {
         readonly List<(NavMeshExtension extension, int order)> m_Extensions = new();
