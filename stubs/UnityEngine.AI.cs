@@ -1,4 +1,4 @@
-// A plain stand-in for Unity's tilemaps and NavMesh builder.
+// A plain stand-in for Unity's tilemaps and NavMesh builder: no mesh is built.
 using System.Collections.Generic;
 
 namespace UnityEngine.Serialization { }

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine.
+// A plain stand-in for the Unity engine: only what src/ calls; no rotation or rendering.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +16,7 @@ public record struct Vector3(float x, float y, float z)
     public override string ToString() => $"({x}, {y}, {z})";
 }
 public record struct Vector3Int(int x, int y, int z) { public static Vector3Int zero => default; }
-public struct BoundsInt { public Vector3Int size; }
+public record struct BoundsInt(Vector3Int size);
 public record struct Bounds(Vector3 center, Vector3 size)
 {
     public void Encapsulate(Bounds b)
@@ -69,15 +69,15 @@ public class Component : Object
     public T GetComponent<T>() => live.Where(c => c.gameObject == gameObject).OfType<T>().FirstOrDefault();
     public void SendMessage(string name) => GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
 }
-public class MonoBehaviour : Component { }
+public class MonoBehaviour : Component;
 public class Transform
 {
     public Vector3 position;
     public Matrix4x4 localToWorldMatrix => new(position);
     public Matrix4x4 worldToLocalMatrix => new(Vector3.zero - position);
 }
-public class ExecuteAlways : Attribute { }
-public class SerializeField : Attribute { }
+public class ExecuteAlways : Attribute;
+public class SerializeField : Attribute;
 #pragma warning disable CS9113
 public class AddComponentMenu(string menuName, int order) : Attribute;
 public class Tooltip(string text) : Attribute;

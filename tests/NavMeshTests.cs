@@ -6,7 +6,6 @@ using UnityEngine.AI;
 using UnityEngine.Tilemaps;
 using Xunit;
 
-// One class: the stand-in's scene is shared.
 public class NavMeshTests
 {
     static NavMeshSurface Bake(int area = 0, bool floor = true, int mode = 0)
@@ -19,13 +18,13 @@ public class NavMeshTests
         return surface;
     }
 
-    [Theory, InlineData(3, true, 0, 1), InlineData(1, true, 0, 0), InlineData(3, false, 0, 0), InlineData(3, true, 1, 1)]
-    public void BakeWidensAreaOrKeepsVolumeAndAddsFloorUnlessNotWalkableOrOff(int area, bool floor, int volume, int floors)
+    [Theory, InlineData(3, true, 0), InlineData(1, true, 0), InlineData(3, false, 0), InlineData(3, true, 1)]
+    public void BakeWidensAreaOrKeepsVolumeAndAddsFloorUnlessNotWalkableOrOff(int area, bool floor, int volume)
     {
         var data = Bake(area, floor, volume).navMeshData;
         var size = new Vector3(20, 10, 0.01f);
         Assert.Equal(new Bounds(Vector3.zero, volume == 1 ? new Vector3(10, 10, 10) : size), data.sourceBounds);
-        Assert.Equal(floors, data.sources.Count);
+        Assert.Equal(area == 1 || !floor ? 0 : 1, data.sources.Count);
         Assert.All(data.sources, f => Assert.Equal((NavMeshBuildSourceShape.Box, size, area), (f.shape, f.size, f.area)));
     }
 

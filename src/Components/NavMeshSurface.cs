@@ -6,7 +6,7 @@ using UnityEngine.AI;
 
 namespace NavMeshPlus.Components
 {
-    /// <summary>NavMesh Surface: bakes what its extensions collect.</summary>
+    /// <summary>Bakes what its extensions collect.</summary>
     public class NavMeshSurface : MonoBehaviour
     {
         [SerializeField] CollectObjects m_CollectObjects;
@@ -41,8 +41,8 @@ namespace NavMeshPlus.Components
                 Vector3 v = mat.MultiplyVector(new Vector3(x, y, z));
                 return new Vector3(Mathf.Abs(v.x), Mathf.Abs(v.y), Mathf.Abs(v.z));
             }
-            Vector3 s = bounds.size;
-            return new Bounds(mat.MultiplyPoint3x4(bounds.center), Axis(s.x, 0, 0) + Axis(0, s.y, 0) + Axis(0, 0, s.z));
+            return new Bounds(mat.MultiplyPoint3x4(bounds.center),
+                Axis(bounds.size.x, 0, 0) + Axis(0, bounds.size.y, 0) + Axis(0, 0, bounds.size.z));
         }
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine.AI;
 
 namespace NavMeshPlus.Extensions
 {
-    /// <summary>Adds to the bakes of the NavMeshSurface on its GameObject while enabled.</summary>
+    /// <summary>Joins the bakes of its GameObject's NavMeshSurface while enabled.</summary>
     public abstract class NavMeshExtension : MonoBehaviour
     {
         public int Order { get; protected set; }
