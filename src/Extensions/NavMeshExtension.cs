@@ -10,9 +10,9 @@ namespace NavMeshPlus.Extensions
     {
         public int Order { get; protected set; }
 
-        public virtual void CollectSources(NavMeshSurface surface, List<NavMeshBuildSource> sources, NavMeshBuilderState navNeshState) { }
+        public virtual void CollectSources(NavMeshSurface surface, List<NavMeshBuildSource> sources, NavMeshBuilderState navMeshState) { }
 
-        public virtual void CalculateWorldBounds(NavMeshSurface surface, List<NavMeshBuildSource> sources, NavMeshBuilderState navNeshState) { }
+        public virtual void CalculateWorldBounds(NavMeshSurface surface, List<NavMeshBuildSource> sources, NavMeshBuilderState navMeshState) { }
 
         protected virtual void OnEnable() => GetComponent<NavMeshSurface>().NavMeshExtensions.Add(this, Order);
 

@@ -55,16 +55,16 @@ namespace NavMeshPlus.Extensions
             }
         }
 
-        public override void CalculateWorldBounds(NavMeshSurface surface, List<NavMeshBuildSource> sources, NavMeshBuilderState navNeshState)
+        public override void CalculateWorldBounds(NavMeshSurface surface, List<NavMeshBuildSource> sources, NavMeshBuilderState navMeshState)
         {
             // In Volume mode the surface keeps its own bake area and these bounds don't widen it.
             if (surface.collectObjects == CollectObjects.Volume) return;
             // Converted with worldToLocal before merging; Encapsulate only grows the bake area,
             // never shrinks it.
-            navNeshState.worldBounds.Encapsulate(NavMeshSurface.GetWorldBounds(navNeshState.worldToLocal, WorldBounds));
+            navMeshState.worldBounds.Encapsulate(NavMeshSurface.GetWorldBounds(navMeshState.worldToLocal, WorldBounds));
         }
 
-        public override void CollectSources(NavMeshSurface surface, List<NavMeshBuildSource> sources, NavMeshBuilderState navNeshState)
+        public override void CollectSources(NavMeshSurface surface, List<NavMeshBuildSource> sources, NavMeshBuilderState navMeshState)
         {
             if (!m_AddWalkableFloor || surface.defaultArea == NotWalkableArea) return;
 
